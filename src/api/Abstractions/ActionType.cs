@@ -1,0 +1,36 @@
+namespace BRIVATIA.Games.Abstractions
+{
+    public enum ActionType
+    {
+        WinLine,
+        ScatterWin,
+        SymbolExpansion,
+        FreeSpinWin,
+        FullScreenMultiplier,
+        SymbolStick,
+        SymbolChoice,
+        MysteryWin,
+        SymbolPop,
+        ScalperWheel,
+        ReelRespin,
+        FeatureTeaser,
+        ChooseFreeSpinNumber,
+        BonusRoad,
+        SymbolCollect,
+        SymbolSubstitution,
+        BonusWheel,
+        RyeBonus,
+        RyeMysteryWin,
+        RyeBonusWin,
+        SymbolSpread,
+        SymbolChoiceOnPosition,
+        SymbolEvolutionTeaser,
+        ReelExpandTeaser,
+        RandomAppearTeaser,
+        MultiplierStackTeaser,
+        DesperadosSingleReward,
+        DesperadosSmashTime,
+        ReelsRespin,
+        DostihyStep
+    }
+}

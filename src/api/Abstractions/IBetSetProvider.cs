@@ -1,0 +1,7 @@
+namespace BRIVATIA.Games.Abstractions
+{
+    public interface IBetSetProvider
+    {
+        BetSet this[string index] { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace BRIVATIA.Games.Abstractions
+{
+    public interface IMathConfigProvider
+    {
+        string this[string index] { get; }
+    }
+}

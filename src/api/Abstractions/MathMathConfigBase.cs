@@ -1,0 +1,7 @@
+namespace BRIVATIA.Games.Abstractions { 
+    public class MathMathConfigBase
+    {
+        public decimal MaxTotalWin { get; set; }
+    }
+    
+}
