@@ -25,9 +25,9 @@ namespace BRIVATIA.Games.Abstractions
 
         public void AddFactor(decimal newfactor)
         {
-            var r = GetResultIndex(newfactor);
-            count[r]++;
-            factor[r] += newfactor;
+            var index = GetResultIndex(newfactor);
+            count[index]++;
+            factor[index] += newfactor;
 
             allCount++;
             allFactor += newfactor;
@@ -36,14 +36,14 @@ namespace BRIVATIA.Games.Abstractions
 
         public int GetResultIndex(decimal totalFactor)
         {
-            var o = Array.FindIndex(intervals, x => x >= totalFactor || x == -1.0M);
-            if (o < 0 || o >= intervals.Length)
+            var index = Array.FindIndex(intervals, x => x >= totalFactor || x == -1.0M);
+            if (index < 0 || index >= intervals.Length)
             {
                 Console.WriteLine("Something nasty is going on - GetResultIndexError");
                 return -1;
             }
 
-            return o;
+            return index;
         }
 
         public string GetIntervalStr(int index)

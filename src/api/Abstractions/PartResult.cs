@@ -63,14 +63,14 @@ namespace BRIVATIA.Games.Abstractions
                 Console.Write(Environment.NewLine);
             }
             Console.WriteLine($"<<ReelActions:>> {ReelActions.Count}");
-            foreach (var reelActionse in ReelActions)
+            foreach (var reelAction in ReelActions)
             {
-                reelActionse.PrintReelAction();
+                reelAction.PrintReelAction();
             }
             Console.WriteLine($"<<SpinActions:>> {SpinActions.Count}");
-            foreach (var reelActionse in SpinActions)
+            foreach (var reelAction in SpinActions)
             {
-                reelActionse.PrintReelAction();
+                reelAction.PrintReelAction();
             }
             Console.WriteLine("ReelSound:");
             foreach (var elem in ReelSound)

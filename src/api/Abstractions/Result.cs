@@ -109,9 +109,9 @@ namespace BRIVATIA.Games.Abstractions
             }
 
             Console.WriteLine($"<<PartResults:>> {PartResults.Count}");
-            foreach (var partResults in PartResults)
+            foreach (var partResult in PartResults)
             {
-                partResults.PrintResult();
+                partResult.PrintResult();
             }
             Console.WriteLine("------------------------------");
         }
