@@ -1,5 +1,5 @@
 namespace BRIVATIA.Games.Abstractions { 
-    public class MathMathConfigBase
+    public class MathConfigBase
     {
         public decimal MaxTotalWin { get; set; }
     }
