@@ -74,7 +74,7 @@ namespace BRIVATIA.Games.Abstractions
             }
             Console.WriteLine("ReelSound:");
             foreach (var elem in ReelSound)
-                Console.Write("(" + string.Join(",", new string[] { elem }) + ")");
+                Console.Write("(" + elem + ")");
             Console.WriteLine("------------------------------");
         }
     }
